@@ -110,6 +110,9 @@ public class InventoryFrame : MonoBehaviour
                 newSlot.cachedRectTransform.ResetOffsets();
                 newSlot.cachedRectTransform.sizeDelta = new Vector2(160, 160);
 
+                // Listed first, so that marking the selection below reaches it too.
+                spawnedSlots.Add(newSlot);
+
                 // Only the saved or equipped item stays active; its index becomes localIndex and
                 // it is marked selected.
                 switch (inventoryType)
@@ -150,8 +153,6 @@ public class InventoryFrame : MonoBehaviour
                         }
                         break;
                 }
-                
-                spawnedSlots.Add(newSlot);
             }
         }
     }
