@@ -35,6 +35,8 @@ public class InventoryFrame : MonoBehaviour
             lastInventoryTypeShowing = inventoryType;
             RefillSlotsPerType(inventoryType); 
         }
+
+        if (isShowing == false) { StartCoroutine(ShowInventory()); }
         
         return true;
     }
@@ -43,12 +45,13 @@ public class InventoryFrame : MonoBehaviour
     {
         if (isDoingAnimation) { return; }
         
-        if (isShowing) { }
+        if (isShowing) { StartCoroutine(HideInventory()); }
     }
 
     public void ForceHideInventory()
     {
         showAnimation.Reset();
+        isShowing = false;
     }
 
     void RefillSlotsPerType (InventoryType inventoryType)

@@ -54,4 +54,42 @@ public class InventoryFrameTests
         Assert.Equal(0, SlotInView().GetLockedValue());
         Assert.Equal(2, PlayerSave.GetHead());
     }
+
+    [Fact]
+    public void OpeningBuildsTheSlotsAndShowsThePanel()
+    {
+        Assert.True(frame.ShowInventoryForItemType(InventoryType.Head));
+        Assert.False(frame.ShowInventoryForItemType(InventoryType.Body));
+        Assert.Equal(3, frame.spawnedSlots.Count);
+        Assert.Single(frame.spawnedSlots, slot => slot.gameObject.activeSelf);
+
+        Play();
+        ItemSlot slot = SlotInView();
+        Assert.True(slot.isSelected);
+        Press(InventoryType.Head);
+        Assert.Same(slot, SlotInView());
+        Assert.Equal(Vector3.zero, frame.transform.localPosition);
+        Assert.True(frame.closingButton.activeSelf);
+    }
+
+    [Fact]
+    public void ClosingHidesThePanelAndClearsTheSlots()
+    {
+        Press(InventoryType.Head);
+        frame.OnClosePressed();
+        Play();
+        Assert.Empty(frame.spawnedSlots);
+        Assert.Equal(frame.showAnimation.startPosition, frame.transform.localPosition);
+        Assert.False(frame.closingButton.activeSelf);
+    }
+
+    [Fact]
+    public void OpeningAfterAForcedHideShowsThePanelAgain()
+    {
+        Press(InventoryType.Head);
+        frame.ForceHideInventory();
+        Assert.Equal(frame.showAnimation.startPosition, frame.transform.localPosition);
+        Press(InventoryType.Head);
+        Assert.Equal(Vector3.zero, frame.transform.localPosition);
+    }
 }
